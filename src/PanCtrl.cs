@@ -1,0 +1,142 @@
+using UnityEngine;
+
+public class PanCtrl : MonoBehaviour {
+
+    public int maxSteer=360;
+    public float backSpeed=50.0f;
+    public float angle = 0.0f;
+    private float nowAngle = 0.0f;
+
+    private Vector2 panCenter;
+    private Vector2 cPoint;
+    private Vector2 sPoint;
+    public Camera UIcamera;
+    private bool isTouch = false;
+    private int fId;
+    /// <summary>
+    /// Only one finger, fId, steers at a time.
+    /// </summary>
+    private Touch nowTouch;
+
+    private tk2dSprite sprite;
+    // Use this for initialization
+    private int fint = -1;
+    void Start () {
+
+        // The wheel centre is computed once in Start, so moving the wheel later leaves the stored
+        // centre stale.
+        Vector3 v = UIcamera.WorldToScreenPoint(this.transform.position);
+        panCenter.Set(v.x, v.y);
+        sprite=this.GetComponent<tk2dSprite>();
+        sprite.color=new Color(1,1,1,0.6f);
+    }
+	
+	// Update is called once per frame
+	void Update () {
+        // When play has stopped, the wheel returns to 0 on unscaled time, so it still moves while
+        // time is frozen.
+        if (MyGameManager.GetInstance().isLose || MyGameManager.GetInstance().isPause || MyGameManager.GetInstance().isWin) {
+            angle = Mathf.MoveTowards(angle, 0, Time.unscaledDeltaTime * backSpeed);
+            transform.rotation = Quaternion.Euler(new Vector3(0, 0, angle));
+            return;
+        }
+        if (!isTouch)
+        {
+            RaycastHit hit;
+            Ray uiRay;
+            bool isHited = false;
+            Touch t;
+            for (int i = 0; i < Input.touchCount; i++)
+            {
+                t = Input.GetTouch(i);
+                uiRay = UIcamera.ScreenPointToRay(t.position);
+                // Only a touch that begins on the wheel collider takes hold of it.
+                isHited = GetComponent<Collider>().Raycast(uiRay, out hit, 100000000);
+                if (isHited && t.phase == TouchPhase.Began)
+                {
+                    isTouch = true;
+                    sprite.color = new Color(1, 1, 1, 1);
+                    fId = t.fingerId;
+                    nowTouch = t;
+                    fint = i;
+                    cPoint.Set(nowTouch.position.x, nowTouch.position.y);
+                    cPoint = cPoint - panCenter;
+                    sPoint = cPoint;
+                    break;
+                }
+            }
+        }
+        else
+        {
+            Touch t;
+            for (int i = 0; i < Input.touchCount; i++)
+            {
+                t = Input.GetTouch(i);
+                if (t.phase == TouchPhase.Ended && t.fingerId == fId)
+                {
+                    isTouch = false;
+                    sprite.color = new Color(1, 1, 1, 0.6f);
+                    break;
+                }                   
+            }
+        }
+
+        if (isTouch)
+        {
+            foreach (Touch t in Input.touches)
+            {
+                if (t.fingerId == fId)
+                {
+                    cPoint = t.position;
+                }
+
+            }
+
+            cPoint = cPoint - panCenter;
+            int fh = 0;
+            // The turn direction comes from comparing the atan of the new and old points. The step
+            // size comes from Vector2.Angle, which has no sign.
+            float chouiSq = Mathf.Atan(cPoint.y / cPoint.x);
+            float chousq = Mathf.Atan(sPoint.y / sPoint.x);
+            if (chouiSq > chousq)
+            {
+                fh = 1;
+            }
+            else {
+                fh = -1;
+            }
+
+            nowAngle = fh * Vector2.Angle(cPoint, sPoint);
+            // The angle builds up across frames and is clamped to ±maxSteer, so 360 allows one
+            // full turn each way.
+            angle = angle + nowAngle;
+            nowAngle = 0;
+            sPoint = cPoint;
+
+            if (angle > maxSteer)
+            {
+                angle = maxSteer;
+            }
+            if (angle < -maxSteer)
+            {
+                angle = -maxSteer;
+            }
+            transform.rotation = Quaternion.Euler(new Vector3(0, 0, angle));
+            MyGameManager.GetInstance().SliderTouchIsActive = false;
+        }
+        else {
+            // With no touch the wheel springs back at backSpeed degrees per second, for example 50
+            // degrees takes 1 second.
+            if (Mathf.Ceil(angle) > 0)
+            {
+                angle = Mathf.MoveTowards(angle, 0, Time.unscaledDeltaTime * backSpeed);
+            }
+            if (Mathf.Ceil(angle) < 0) {
+                angle = Mathf.MoveTowards(angle, 0, Time.unscaledDeltaTime * backSpeed);
+            }
+            transform.rotation = Quaternion.Euler(new Vector3(0, 0, angle));
+            MyGameManager.GetInstance().SliderTouchIsActive=true;
+        }
+  
+        }
+}
