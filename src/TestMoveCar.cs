@@ -20,7 +20,8 @@ public class TestMoveCar : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Starts with the shovel and jib moving, so isCollectRubish begins true.
+		// Starts with the shovel and jib moving, so isCollectRubish begins true until the shovel
+		// has run to its limit.
 		CollectRubish ();
 		camera = GameObject.FindGameObjectWithTag ("MainCamera");
 	}
@@ -28,6 +29,9 @@ public class TestMoveCar : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
+		if (isCollectRubish && shovels.dir == 0) {
+			isCollectRubish = false;
+		}
 		if (!isCollectRubish && !isOutRubish) 
 		{
 			carTarget.wfl.steerAngle = Input.GetAxis ("Horizontal") * carTarget.maxSteer;
