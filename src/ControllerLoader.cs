@@ -24,8 +24,8 @@ public class ControllerLoader : MonoBehaviour {
 
 		if (Input.GetKeyUp(KeyCode.R))
 		{
-			craneJib.dir = 0;
-			craneJib.isActive = false;
+			craneJib.dir = Input.GetKey(KeyCode.F) ? 1 : 0;
+			craneJib.isActive = Input.GetKey(KeyCode.F);
 		}
 
 		if (Input.GetKeyDown(KeyCode.F)) 
@@ -36,8 +36,8 @@ public class ControllerLoader : MonoBehaviour {
 
 		if(Input.GetKeyUp(KeyCode.F))
 		{
-			craneJib.dir = 0;
-			craneJib.isActive = false;
+			craneJib.dir = Input.GetKey(KeyCode.R) ? -1 : 0;
+			craneJib.isActive = Input.GetKey(KeyCode.R);
 		}
 		if (Input.GetKeyDown(KeyCode.T))
 		{
@@ -47,8 +47,8 @@ public class ControllerLoader : MonoBehaviour {
 		
 		if (Input.GetKeyUp(KeyCode.T))
 		{
-			shovels.dir = 0;
-			shovels.isActive = false;
+			shovels.dir = Input.GetKey(KeyCode.G) ? 1 : 0;
+			shovels.isActive = Input.GetKey(KeyCode.G);
 		}
 		
 		if (Input.GetKeyDown(KeyCode.G))
@@ -59,8 +59,8 @@ public class ControllerLoader : MonoBehaviour {
 		
 		if (Input.GetKeyUp(KeyCode.G))
 		{
-			shovels.dir = 0;
-			shovels.isActive = false;
+			shovels.dir = Input.GetKey(KeyCode.T) ? -1 : 0;
+			shovels.isActive = Input.GetKey(KeyCode.T);
 		}
 	}
 }

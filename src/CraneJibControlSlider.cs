@@ -30,8 +30,9 @@ public class CraneJibControlSlider : MonoBehaviour {
 
         craneJibControlTs = gameObject.GetComponent<tk2dUIScrollbar>();
 
-        // The initial bar position is measured from maxRotation_x.
-        float rot_craneJib = Mathf.Abs(craneJib.transform.localEulerAngles.x - craneJib.maxRotation_x);
+        // The initial bar position is measured from maxRotation_x; the engine reports a negative
+        // tilt wrapped into 0..360, so the difference is taken as a signed angle.
+        float rot_craneJib = Mathf.Abs(Mathf.DeltaAngle(craneJib.maxRotation_x, craneJib.transform.localEulerAngles.x));
 
         float tempValue = rot_craneJib / craneJibD_value;
 

@@ -38,6 +38,9 @@ public class PanCtrl : MonoBehaviour {
         if (MyGameManager.GetInstance().isLose || MyGameManager.GetInstance().isPause || MyGameManager.GetInstance().isWin) {
             angle = Mathf.MoveTowards(angle, 0, Time.unscaledDeltaTime * backSpeed);
             transform.rotation = Quaternion.Euler(new Vector3(0, 0, angle));
+            // The wheel is let go, as a touch that ends meanwhile is not seen below.
+            isTouch = false;
+            sprite.color = new Color(1, 1, 1, 0.6f);
             return;
         }
         if (!isTouch)
@@ -72,7 +75,7 @@ public class PanCtrl : MonoBehaviour {
             for (int i = 0; i < Input.touchCount; i++)
             {
                 t = Input.GetTouch(i);
-                if (t.phase == TouchPhase.Ended && t.fingerId == fId)
+                if ((t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled) && t.fingerId == fId)
                 {
                     isTouch = false;
                     sprite.color = new Color(1, 1, 1, 0.6f);
@@ -94,11 +97,12 @@ public class PanCtrl : MonoBehaviour {
 
             cPoint = cPoint - panCenter;
             int fh = 0;
-            // The turn direction comes from comparing the atan of the new and old points. The step
-            // size comes from Vector2.Angle, which has no sign.
-            float chouiSq = Mathf.Atan(cPoint.y / cPoint.x);
-            float chousq = Mathf.Atan(sPoint.y / sPoint.x);
-            if (chouiSq > chousq)
+            // The turn direction comes from the signed difference of the new and old points' angles,
+            // which does not jump where a point crosses the vertical line. The step size comes from
+            // Vector2.Angle, which has no sign.
+            float chouiSq = Mathf.Atan2(cPoint.y, cPoint.x) * Mathf.Rad2Deg;
+            float chousq = Mathf.Atan2(sPoint.y, sPoint.x) * Mathf.Rad2Deg;
+            if (Mathf.DeltaAngle(chousq, chouiSq) > 0)
             {
                 fh = 1;
             }

@@ -23,8 +23,8 @@ public class RubbishBox : MonoBehaviour {
 		if (num >= collectRubbishes [MyGameManager.GetInstance ().curLevel-1] && !isShowWin)
         {
 			isShowWin = true;
-			// The half-second delay lets the win wait briefly; ShowWin then rechecks the win and
-			// lose flags.
+			// The half-second delay lets the win wait briefly; ShowWin then rechecks the count and
+			// the win and lose flags.
 			Invoke("ShowWin",0.5f);
 		}
 	}
@@ -48,8 +48,10 @@ public class RubbishBox : MonoBehaviour {
 
 	void ShowWin()
 	{
-		// Skips the win if the level was already decided.
-		if (!MyGameManager.GetInstance ().isWin && !MyGameManager.GetInstance ().isLose) 
+		// Skips the win if the level was already decided, or if rubbish left during the delay;
+		// then the win is scheduled again once the target is met.
+		isShowWin = num >= collectRubbishes [MyGameManager.GetInstance ().curLevel-1];
+		if (isShowWin && !MyGameManager.GetInstance ().isWin && !MyGameManager.GetInstance ().isLose) 
 		{
 			Debug.Log ("win");
 

@@ -47,7 +47,7 @@ public class TrueParkingSpace : MonoBehaviour {
 					tempValue=0.3f;
 				}else if(chaAngle>=5 && chaAngle<12 ||chaAngle>338 && chaAngle<=355){
 					tempValue=0.2f;
-				}else if(chaAngle>=12 && chaAngle<20 ||chaAngle>340 && chaAngle<=338){
+				}else if(chaAngle>=12 && chaAngle<20 ||chaAngle>330 && chaAngle<=338){
 					tempValue=0.1f;
 				}
 				float ppp01=0;
@@ -86,11 +86,11 @@ public class TrueParkingSpace : MonoBehaviour {
 					tempValue=0.3f;
 				}else if(chaAngle>=5 && chaAngle<12 ||chaAngle>338 && chaAngle<=355){
 					tempValue=0.2f;
-				}else if(chaAngle>=12 && chaAngle<20 ||chaAngle>340 && chaAngle<=338){
+				}else if(chaAngle>=12 && chaAngle<20 ||chaAngle>330 && chaAngle<=338){
 					tempValue=0.1f;
 				}
 				float ppp02=0;
-				if(chaAngle<340){
+				if(chaAngle<20){
 					ppp02=1;
 				}else{
 					ppp02=(180-chaAngle)/160;

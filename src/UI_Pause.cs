@@ -76,6 +76,7 @@ public class UI_Pause : MonoBehaviour {
 		if (TimeManager.scale != 1) {
 			TimeManager.scale = 1;
 		}
+		MyGameManager.GetInstance().SliderTouchIsActive=true;
 		// The pause panel is destroyed, and with it go its UI and the frozen-time state it set.
 		Destroy (gameObject);
 	}

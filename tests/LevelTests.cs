@@ -133,8 +133,12 @@ public class LevelTests {
 		Assert.False(hint.activeSelf);
 		Play.Run("place Truck 0 21 0", "wait 0.1");
 		Assert.True(hint.activeSelf);
+		var fill = UI_Game.instance.progressBar;
+		Play.Run("place Truck 0 30 90", "enter StopCube1 Truck", "enter StopCube2 Truck", "wait 4");
+		Assert.Equal(0.26f, fill.fillAmount, 2);
+		Play.Run("exit StopCube1 Truck", "exit StopCube2 Truck", "wait 1");
 		Play.Run("place Truck 0 30 0", "enter StopCube1 Truck", "enter StopCube2 Truck", "wait 3");
-		Assert.Equal(0.4f, Play.Get<UnityEngine.UI.Image>("progressBar").fillAmount, 1);
+		Assert.Equal(0.4f, fill.fillAmount, 1);
 		Play.Run("wait 4");
 		Assert.True(Play.Gm.isWin);
 		Play.Run("wait 8.5");

@@ -103,9 +103,13 @@ public class PanelTests {
 		Assert.Equal(left, Play.Gm.residueGameTime);
 		Assert.Equal(0, wheel.angle);
 		Assert.Equal(90, Play.Find("star").transform.localEulerAngles.z, 1);
-		Play.Run("tap ContinueBtn", "drag 230 150", "wait 0.1");
+		Play.Run("lift", "wait 0.1", "tap ContinueBtn");
+		Assert.True(Play.Gm.SliderTouchIsActive);
+		Play.Run("wait 0.1");
 		Assert.Null(Play.Find("UI_Pause"));
 		Assert.False(Play.Gm.isPause);
+		Assert.Equal(0, wheel.angle);
+		Play.Run("touch 230 150", "wait 0.1", "drag 230 70", "wait 0.1");
 		Assert.Equal(-45, wheel.angle, 2);
 		Assert.True(Play.Gm.residueGameTime < left);
 		Play.Run("lift", "tap PauseBtn", "wait 0.1", "tap Hide", "wait 0.3");
