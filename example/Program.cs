@@ -51,7 +51,7 @@ public static class Program {
 				break;
 			case "state":
 				Console.WriteLine("MyGameManager" + Fields(MyGameManager.GetInstance()));
-				Console.WriteLine("TimeManager.scale=" + TimeManager.scale);
+				Console.WriteLine("Time.timeScale=" + Time.timeScale);
 				Console.WriteLine("PlayerPrefs " + string.Join(" ", EngineHost.prefs.Select(p => p.Key + "=" + p.Value)));
 				break;
 			default: Console.WriteLine("unknown command " + a[0]); break;

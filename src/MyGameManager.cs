@@ -32,7 +32,7 @@ public class MyGameManager {
 	/// The pause panel freezes time for as long as it is up, so a frozen time scale is the pause.
 	/// </summary>
 	public bool isPause {
-		get { return TimeManager.scale == 0; }
+		get { return Time.timeScale == 0; }
 	}
 
 	public bool IsSoundOn {

@@ -11,8 +11,8 @@ public class UI_Conver : MonoBehaviour {
 		// Keeps the screen awake while the menu is open.
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Time scale is set back to 1 here because pause, win and lose screens leave it at 0.
-		if (TimeManager.scale != 1) {
-			TimeManager.scale = 1;
+		if (Time.timeScale != 1) {
+			Time.timeScale = 1;
 		}
 		// bg is switched on when leaving the menu, so taps land on it during the scene change.
 		bg.enabled = false;

@@ -6,8 +6,8 @@ public class UI_LevelSelect : MonoBehaviour {
 	void Awake () {
 		// The level select screen can be reached from pause, win or lose, where time is frozen, so
 		// it is reset to 1.
-		if (TimeManager.scale != 1) {
-			TimeManager.scale = 1;
+		if (Time.timeScale != 1) {
+			Time.timeScale = 1;
 		}
 
 	}

@@ -6,8 +6,8 @@ public class UI_Load : MonoBehaviour {
 	public GameObject admobInterstitial;
 	// Use this for initialization
 	void Start () {
-		if (TimeManager.scale != 1) {
-			TimeManager.scale = 1;
+		if (Time.timeScale != 1) {
+			Time.timeScale = 1;
 		}
 		MyGameManager.GetInstance ().ResetGameData ();
 		// The level is capped at 30, the highest level the win screen advances to.

@@ -6,8 +6,8 @@ public class UI_Lose : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		// Game time is frozen while the lose panel is up. The next screen resets it.
-		if (TimeManager.scale != 0) {
-			TimeManager.scale = 0;
+		if (Time.timeScale != 0) {
+			Time.timeScale = 0;
 		}
 
 		SDKManager.Instance().ShowInterstitialAds(SDKManager.InterstitialAdsType.InterstitialHouseAd);

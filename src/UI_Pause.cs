@@ -10,8 +10,8 @@ public class UI_Pause : MonoBehaviour {
 	void Awake () {
 		// Game time is frozen while paused. Continue or HideComplete set it back to 1.
 		SDKManager.Instance().ShowInterstitialAds(SDKManager.InterstitialAdsType.InterstitialHouseAd);
-		if (TimeManager.scale != 0) {
-			TimeManager.scale = 0;
+		if (Time.timeScale != 0) {
+			Time.timeScale = 0;
 		}
 		this.transform.position=new Vector3(0,100,-6);
 	}
@@ -73,8 +73,8 @@ public class UI_Pause : MonoBehaviour {
 	{
 		item.enabled = false;
 		Debug.Log ("PressContinueBtn");
-		if (TimeManager.scale != 1) {
-			TimeManager.scale = 1;
+		if (Time.timeScale != 1) {
+			Time.timeScale = 1;
 		}
 		MyGameManager.GetInstance().SliderTouchIsActive=true;
 		// The pause panel is destroyed, and with it go its UI and the frozen-time state it set.
@@ -88,8 +88,8 @@ public class UI_Pause : MonoBehaviour {
 		HOTween.To (itemObj.transform, 0.5f, new TweenParms ().Prop ("localPosition", new Vector3 (-9.5f, 0, -0.5f)).UpdateType(UpdateType.TimeScaleIndependentUpdate).OnComplete(HideComplete));
 	}
 	void HideComplete(){
-		if (TimeManager.scale != 1) {
-			TimeManager.scale = 1;
+		if (Time.timeScale != 1) {
+			Time.timeScale = 1;
 		}
 		// Steering input, cut during the pause, is switched back on.
 		MyGameManager.GetInstance().SliderTouchIsActive=true;

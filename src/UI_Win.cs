@@ -10,8 +10,8 @@ public class UI_Win : MonoBehaviour {
 	public  GameObject admobInterstitial;
 	// Use this for initialization
 	void Awake () {
-		if (TimeManager.scale != 0) {
-			TimeManager.scale = 0;
+		if (Time.timeScale != 0) {
+			Time.timeScale = 0;
 		}
 		this.transform.position=new Vector3(0,100,-6);
 		UITween.SetTweenHide ("winButtons");

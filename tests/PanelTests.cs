@@ -19,7 +19,7 @@ public class PanelTests {
 		Play.Load("Game");
 		var output = Play.Run("enter RubbishBox Rubbish1", "wait 0.6");
 		var win = Play.Get<UI_Win>("UI_Win");
-		Assert.Equal(0, TimeManager.scale);
+		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(3, Play.Gm.curLevelGainStarNum);
 		Assert.Equal(3, PlayerPrefs.GetInt("levelGainStar1", 0));
 		Assert.Equal(2, PlayerPrefs.GetInt("level", 0));
@@ -35,7 +35,7 @@ public class PanelTests {
 		Play.Run("tap NextLevelBtn", "wait 2.5");
 		Assert.Equal("Game", EngineHost.scene);
 		Assert.Equal(2, Play.Gm.curLevel);
-		Assert.Equal(1, TimeManager.scale);
+		Assert.Equal(1, Time.timeScale);
 		Win(50);
 		Play.Run("wait 1", "tap SelectLevelBtn", "wait 2.5");
 		Assert.Equal("LevelSelect", EngineHost.scene);
@@ -84,12 +84,12 @@ public class PanelTests {
 		var output = Play.Run("wait 0.2");
 		Assert.NotNull(Play.Find("UI_Lose"));
 		Assert.True(Play.Gm.isLose);
-		Assert.Equal(0, TimeManager.scale);
+		Assert.Equal(0, Time.timeScale);
 		Assert.Contains("ad InterstitialHouseAd", output);
 		Play.Run("tap ReStartBtn", "wait 2.5");
 		Assert.Equal("Game", EngineHost.scene);
 		Assert.False(Play.Gm.isLose);
-		Assert.Equal(1, TimeManager.scale);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
@@ -116,7 +116,7 @@ public class PanelTests {
 		Assert.True(Play.Find("items").transform.localPosition.x < -4.3f);
 		Play.Run("wait 0.3");
 		Assert.Null(Play.Find("UI_Pause"));
-		Assert.Equal(1, TimeManager.scale);
+		Assert.Equal(1, Time.timeScale);
 		Play.Run("tap PauseBtn", "wait 0.1", "tap MainmenuBtn", "wait 2.5");
 		Assert.Equal("Conver", EngineHost.scene);
 	}

@@ -17,7 +17,7 @@ public static class Play {
 		Scenes.Register();
 		PlayerPrefs.DeleteAll();
 		Gm.ResetGameData();
-		TimeManager.scale = 1;
+		Time.timeScale = 1;
 		EngineHost.quit = false;
 		foreach (var key in Enum.GetValues<KeyCode>()) EngineHost.Release(key);
 		EngineHost.Finger(TouchPhase.Ended);
