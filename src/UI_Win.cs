@@ -17,9 +17,9 @@ public class UI_Win : MonoBehaviour {
 		UITween.SetTweenHide ("winButtons");
 		// Stars from the fraction of time left: 0.8 or more gives 3, 0.5 or more gives 2, anything
 		// else 1. For example, 45 of 60 seconds is 0.75, which gives 2. allGameTime must not be 0.
-		if ((float)MyGameManager.GetInstance().residueGameTime/(float)MyGameManager.GetInstance().allGameTime >= 0.8) {
+		if (MyGameManager.GetInstance().residueGameTime/MyGameManager.GetInstance().allGameTime >= 0.8) {
 			MyGameManager.GetInstance().curLevelGainStarNum=3;		
-		} else if((float)MyGameManager.GetInstance().residueGameTime/(float)MyGameManager.GetInstance().allGameTime <= 0.8 && (float)MyGameManager.GetInstance().residueGameTime/(float)MyGameManager.GetInstance().allGameTime >= 0.5){		
+		} else if(MyGameManager.GetInstance().residueGameTime/MyGameManager.GetInstance().allGameTime <= 0.8 && MyGameManager.GetInstance().residueGameTime/MyGameManager.GetInstance().allGameTime >= 0.5){		
 			MyGameManager.GetInstance().curLevelGainStarNum=2;	
 		}else{
 			MyGameManager.GetInstance().curLevelGainStarNum=1;
