@@ -12,8 +12,6 @@ public class CraneJibControlSlider : MonoBehaviour {
 
     tk2dUIScrollbar craneJibControlTs;
 
-    public CraneJibControlSlider() { }
-
     void Awake()
     {
 

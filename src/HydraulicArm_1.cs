@@ -9,8 +9,6 @@ public class HydraulicArm_1 : MonoBehaviour {
 	public Transform hydraulicArm_1Pos;
 	private Transform	mTransform;
 
-	public HydraulicArm_1()	{}
-
 	void Awake()
 	{
 		mTransform = gameObject.transform;

@@ -8,8 +8,6 @@ public class HydraulicArm_2 : MonoBehaviour {
 	public Transform craneJib;
 	private Transform mTransform;
 
-	public HydraulicArm_2() {}
-
 	void Awake()
 	{
 		mTransform = gameObject.transform;

@@ -13,8 +13,6 @@ public class Level_new01 : MonoBehaviour {
     public BoxCollider bg;
     bool isHaveBtnEvent;
 
-    public Level_new01() {}
-
 	void Awake ()
     {
         var name = this.gameObject.name;

@@ -13,8 +13,6 @@ public class Pipeline01 : MonoBehaviour {
 	private Transform petroleumPipelineTransform;
 	private Transform petroleumPipelinePosTransform;
 
-	public Pipeline01() {}
-
 	void Awake()
 	{
 		mTransform = gameObject.transform;

@@ -11,8 +11,6 @@ public class TelescopicShaft_1 : MonoBehaviour {
 
 	public Transform telescopicShaft_1Pos;
 
-	public TelescopicShaft_1() {}
-
 	void Awake()
 	{
 		mTransform = gameObject.transform;

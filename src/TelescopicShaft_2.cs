@@ -13,8 +13,6 @@ public class TelescopicShaft_2 : MonoBehaviour {
 
 	public Vector3 offset;
 
-	public TelescopicShaft_2() {}
-
 	void Awake()
 	{
 		mTransform = gameObject.transform;
