@@ -20,7 +20,7 @@ public class PanCtrl : MonoBehaviour {
 
     private tk2dSprite sprite;
     // Use this for initialization
-    private int fint = -1;
+    private int touchIndex = -1;
     void Start () {
 
         // The wheel centre is computed once in Start, so moving the wheel later leaves the stored
@@ -47,21 +47,21 @@ public class PanCtrl : MonoBehaviour {
         {
             RaycastHit hit;
             Ray uiRay;
-            bool isHited = false;
+            bool isHit = false;
             Touch t;
             for (int i = 0; i < Input.touchCount; i++)
             {
                 t = Input.GetTouch(i);
                 uiRay = UIcamera.ScreenPointToRay(t.position);
                 // Only a touch that begins on the wheel collider takes hold of it.
-                isHited = GetComponent<Collider>().Raycast(uiRay, out hit, 100000000);
-                if (isHited && t.phase == TouchPhase.Began)
+                isHit = GetComponent<Collider>().Raycast(uiRay, out hit, 100000000);
+                if (isHit && t.phase == TouchPhase.Began)
                 {
                     isTouch = true;
                     sprite.color = new Color(1, 1, 1, 1);
                     fId = t.fingerId;
                     nowTouch = t;
-                    fint = i;
+                    touchIndex = i;
                     cPoint.Set(nowTouch.position.x, nowTouch.position.y);
                     cPoint = cPoint - panCenter;
                     sPoint = cPoint;
@@ -96,21 +96,21 @@ public class PanCtrl : MonoBehaviour {
             }
 
             cPoint = cPoint - panCenter;
-            int fh = 0;
+            int dir = 0;
             // The turn direction comes from the signed difference of the new and old points' angles,
             // which does not jump where a point crosses the vertical line. The step size comes from
             // Vector2.Angle, which has no sign.
-            float chouiSq = Mathf.Atan2(cPoint.y, cPoint.x) * Mathf.Rad2Deg;
-            float chousq = Mathf.Atan2(sPoint.y, sPoint.x) * Mathf.Rad2Deg;
-            if (Mathf.DeltaAngle(chousq, chouiSq) > 0)
+            float cPointAngle = Mathf.Atan2(cPoint.y, cPoint.x) * Mathf.Rad2Deg;
+            float sPointAngle = Mathf.Atan2(sPoint.y, sPoint.x) * Mathf.Rad2Deg;
+            if (Mathf.DeltaAngle(sPointAngle, cPointAngle) > 0)
             {
-                fh = 1;
+                dir = 1;
             }
             else {
-                fh = -1;
+                dir = -1;
             }
 
-            nowAngle = fh * Vector2.Angle(cPoint, sPoint);
+            nowAngle = dir * Vector2.Angle(cPoint, sPoint);
             // The angle builds up across frames and is clamped to ±maxSteer, so 360 allows one
             // full turn each way.
             angle = angle + nowAngle;
