@@ -30,46 +30,46 @@ public class TrueParkingSpace : MonoBehaviour {
 			if(!MyGameManager.GetInstance().isWin){
 				UI_Game.instance.progressBar.gameObject.SetActive(true);
 			}
-			float chaAngle=0;
+			float angleDiff=0;
 			// Raw yaw difference in degrees, from 0 to 360, so a straight fit reads near 0 or near
 			// 360.
-			chaAngle= Mathf.Abs(transform.eulerAngles.y - cube2.hitObject.transform.eulerAngles.y);
+			angleDiff= Mathf.Abs(transform.eulerAngles.y - cube2.hitObject.transform.eulerAngles.y);
 
-			float cha01=Mathf.Abs(chaAngle-20);				
-			float cha02=Mathf.Abs(chaAngle-340);
-			float tempValue=0;
-			// This branch is taken when chaAngle is nearer 340 than 20, which is true for any
-			// chaAngle above 180.
-			if(cha01>=cha02){
+			float diffTo20=Mathf.Abs(angleDiff-20);				
+			float diffTo340=Mathf.Abs(angleDiff-340);
+			float bonus=0;
+			// This branch is taken when angleDiff is nearer 340 than 20, which is true for any
+			// angleDiff above 180.
+			if(diffTo20>=diffTo340){
 				// Bonus added to the bar target: 0.3 within 5 degrees of straight, 0.2 within 12
 				// and 0.1 within 20.
-				if(chaAngle>=0 && chaAngle<5 ||chaAngle>355 && chaAngle<=360){
-					tempValue=0.3f;
-				}else if(chaAngle>=5 && chaAngle<12 ||chaAngle>338 && chaAngle<=355){
-					tempValue=0.2f;
-				}else if(chaAngle>=12 && chaAngle<20 ||chaAngle>330 && chaAngle<=338){
-					tempValue=0.1f;
+				if(angleDiff>=0 && angleDiff<5 ||angleDiff>355 && angleDiff<=360){
+					bonus=0.3f;
+				}else if(angleDiff>=5 && angleDiff<12 ||angleDiff>338 && angleDiff<=355){
+					bonus=0.2f;
+				}else if(angleDiff>=12 && angleDiff<20 ||angleDiff>330 && angleDiff<=338){
+					bonus=0.1f;
 				}
-				float ppp01=0;
-				if(chaAngle>340){
-					ppp01=1;
+				float fit=0;
+				if(angleDiff>340){
+					fit=1;
 				}else{
 					// Maps 180..340 onto 0..1, e.g. 260 gives (260-180)/160 = 0.5, before the 0.3
 					// offset and the bonus are applied.
-					ppp01=(chaAngle-180)/160;
+					fit=(angleDiff-180)/160;
 				}
 				// The bar and the fill both move toward the same target at 0.2 per second, so they
 				// stay in step.
-				UI_Game.instance.bar.Value = Mathf.MoveTowards(UI_Game.instance.bar.Value,ppp01-0.3f+tempValue,Time.deltaTime*0.2f);
-				UI_Game.instance.progressBar.fillAmount=Mathf.MoveTowards(UI_Game.instance.progressBar.fillAmount,ppp01-0.3f+tempValue,Time.deltaTime*0.2f);
+				UI_Game.instance.bar.Value = Mathf.MoveTowards(UI_Game.instance.bar.Value,fit-0.3f+bonus,Time.deltaTime*0.2f);
+				UI_Game.instance.progressBar.fillAmount=Mathf.MoveTowards(UI_Game.instance.progressBar.fillAmount,fit-0.3f+bonus,Time.deltaTime*0.2f);
 				// The win is checked only once the fill has settled within 0.01 of its target.
-				if(Mathf.Abs(UI_Game.instance.progressBar.fillAmount-(ppp01-0.3f+tempValue))<=0.01){
-					float chaAngle01=0;
-					chaAngle01= Mathf.Abs(transform.eulerAngles.y - cube2.hitObject.transform.eulerAngles.y);
-					Debug.Log(chaAngle01);
+				if(Mathf.Abs(UI_Game.instance.progressBar.fillAmount-(fit-0.3f+bonus))<=0.01){
+					float nowAngleDiff=0;
+					nowAngleDiff= Mathf.Abs(transform.eulerAngles.y - cube2.hitObject.transform.eulerAngles.y);
+					Debug.Log(nowAngleDiff);
 					// Checked again because the truck may have turned while the fill was catching
 					// up.
-					if(chaAngle01<20 || chaAngle01>340){
+					if(nowAngleDiff<20 || nowAngleDiff>340){
 						// isShowWin makes sure ShowWin is scheduled only once per level.
 						if(!isShowWin){
 							isShowWin=true;
@@ -82,25 +82,25 @@ public class TrueParkingSpace : MonoBehaviour {
 					}
 				}
 			}else{
-				if(chaAngle>=0 && chaAngle<5 ||chaAngle>355 && chaAngle<=360){
-					tempValue=0.3f;
-				}else if(chaAngle>=5 && chaAngle<12 ||chaAngle>338 && chaAngle<=355){
-					tempValue=0.2f;
-				}else if(chaAngle>=12 && chaAngle<20 ||chaAngle>330 && chaAngle<=338){
-					tempValue=0.1f;
+				if(angleDiff>=0 && angleDiff<5 ||angleDiff>355 && angleDiff<=360){
+					bonus=0.3f;
+				}else if(angleDiff>=5 && angleDiff<12 ||angleDiff>338 && angleDiff<=355){
+					bonus=0.2f;
+				}else if(angleDiff>=12 && angleDiff<20 ||angleDiff>330 && angleDiff<=338){
+					bonus=0.1f;
 				}
-				float ppp02=0;
-				if(chaAngle<20){
-					ppp02=1;
+				float fit=0;
+				if(angleDiff<20){
+					fit=1;
 				}else{
-					ppp02=(180-chaAngle)/160;
+					fit=(180-angleDiff)/160;
 				}
-				UI_Game.instance.bar.Value = Mathf.MoveTowards(UI_Game.instance.bar.Value,ppp02-0.3f+tempValue,Time.deltaTime*0.2f);
-				UI_Game.instance.progressBar.fillAmount=Mathf.MoveTowards(UI_Game.instance.progressBar.fillAmount,ppp02-0.3f+tempValue,Time.deltaTime*0.2f);
-				if(Mathf.Abs(UI_Game.instance.progressBar.fillAmount-(ppp02-0.3f+tempValue))<=0.01){
-					float chaAngle02=0;
-					chaAngle02= Mathf.Abs(transform.eulerAngles.y - cube2.hitObject.transform.eulerAngles.y);
-					if(chaAngle02<20 || chaAngle02>340){
+				UI_Game.instance.bar.Value = Mathf.MoveTowards(UI_Game.instance.bar.Value,fit-0.3f+bonus,Time.deltaTime*0.2f);
+				UI_Game.instance.progressBar.fillAmount=Mathf.MoveTowards(UI_Game.instance.progressBar.fillAmount,fit-0.3f+bonus,Time.deltaTime*0.2f);
+				if(Mathf.Abs(UI_Game.instance.progressBar.fillAmount-(fit-0.3f+bonus))<=0.01){
+					float nowAngleDiff=0;
+					nowAngleDiff= Mathf.Abs(transform.eulerAngles.y - cube2.hitObject.transform.eulerAngles.y);
+					if(nowAngleDiff<20 || nowAngleDiff>340){
 						if(!isShowWin){
 							isShowWin=true;
 							UI_Game.instance.carTarget.wfr.motorTorque = 0;
@@ -136,10 +136,10 @@ public class TrueParkingSpace : MonoBehaviour {
 			MyGameManager.GetInstance().SliderTouchIsActive=false;
 			MyGameManager.GetInstance ().IsComputeTime=false;
 			// The win panel appears 9 seconds after the win flag is set.
-			Invoke("ShowWin02",9f);
+			Invoke("ShowWinPanel",9f);
 		}
 	}
-	void ShowWin02(){
+	void ShowWinPanel(){
 		MySoundManager.GetInstance ().StopBgm ();
 		Instantiate (winObj);
 		MySoundManager.GetInstance().PlaySound("win");
