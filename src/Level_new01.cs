@@ -61,8 +61,8 @@ public class Level_new01 : MonoBehaviour {
 	/// Stars are hidden from the top down, so a stored count of 3 or more leaves all three visible.
 	/// </summary>
 	void ShowGainStar(){
-		int level_Gain_Start = PlayerPrefs.GetInt ("levelGainStar"+levelIndex, 0);
-		switch (level_Gain_Start) {
+		int levelGainStar = PlayerPrefs.GetInt ("levelGainStar"+levelIndex, 0);
+		switch (levelGainStar) {
 		case 0:
 				gainStars [0].transform.localScale = Vector3.zero;
 				gainStars [1].transform.localScale = Vector3.zero;
@@ -82,7 +82,7 @@ public class Level_new01 : MonoBehaviour {
 			break;
 		}
 	}
-    #region item.onClcik
+    #region item.OnClick
     public void PressLevelBtn()
     {
         // Disabled so a second tap cannot start a second load.

@@ -33,11 +33,11 @@ public class UI_Win : MonoBehaviour {
 			PlayerPrefs.SetInt ("levelGainStar" + MyGameManager.GetInstance ().curLevel, MyGameManager.GetInstance ().curLevelGainStarNum);
 		}
 		ShowFirstStar ();
-		int l01 = PlayerPrefs.GetInt ("level", 0);
+		int levelProgress = PlayerPrefs.GetInt ("level", 0);
 		// Progress unlocks only when the highest unlocked level or a later one is won. Replaying
 		// an earlier level changes nothing.
-		if (MyGameManager.GetInstance ().curLevel >= l01) {
-			PlayerPrefs.SetInt ("level", l01 + 1);
+		if (MyGameManager.GetInstance ().curLevel >= levelProgress) {
+			PlayerPrefs.SetInt ("level", levelProgress + 1);
 		}
 	}
 	
@@ -109,10 +109,10 @@ public class UI_Win : MonoBehaviour {
 		stars [0].transform.localScale = Vector3.zero;
 		stars [1].transform.localScale = Vector3.zero;
 		stars [2].transform.localScale = Vector3.zero;
-		HOTween.To (stars[0].transform, 0.3f, new TweenParms ().Prop ("localScale", Vector3.one).UpdateType(UpdateType.TimeScaleIndependentUpdate).OnComplete (ShowSecendStar));
+		HOTween.To (stars[0].transform, 0.3f, new TweenParms ().Prop ("localScale", Vector3.one).UpdateType(UpdateType.TimeScaleIndependentUpdate).OnComplete (ShowSecondStar));
 		AudioController.Play ("showStar");
 	}
-	void ShowSecendStar()
+	void ShowSecondStar()
 	{
 		if (MyGameManager.GetInstance ().curLevelGainStarNum >= 2) {
 						HOTween.To (stars [1].transform, 0.3f, new TweenParms ().Prop ("localScale", Vector3.one).UpdateType(UpdateType.TimeScaleIndependentUpdate).OnComplete (ShowThirdStar));
